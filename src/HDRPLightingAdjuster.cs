@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.Rendering;
+
+public class HDRPLightingAdjuster : MonoBehaviour
+{
+    private void Awake()
+    {
+    }
+}
