@@ -5,7 +5,7 @@ public class BeatSync : MonoBehaviour
 {
     public GameObject beatSyncedObject; // Object you want to sync with the beat
 
-    public float beatThreshold = 0.7f; // Adjust this threshold as needed
+    public float beatThreshold = 0.01f; // Adjust this threshold as needed
 
     /// <summary>
     /// GetSpectrumData needs a power-of-two length from 64 to 8192.

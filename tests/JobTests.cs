@@ -16,10 +16,10 @@ public class JobTests
         var beat = hitBox.AddComponent<Animator>();
         var music = new GameObject("Music").AddComponent<AudioSource>();
         music.gameObject.AddComponent<BeatSync>().beatSyncedObject = hitBox;
-        Array.Fill(music.spectrum, 0.69f);
+        Array.Fill(music.spectrum, 0.009f);
         Engine.Frame(0.1f);
         Assert.False(beat.GetBool("Beat"));
-        Array.Fill(music.spectrum, 0.71f, 0, 64);
+        music.spectrum[0] = 0.2f;
         Engine.Frame(0.1f);
         Engine.Frame(0.2f);
         Assert.True(beat.GetBool("Beat"));
