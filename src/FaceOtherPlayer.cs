@@ -23,8 +23,7 @@ public class FaceOtherPlayer : MonoBehaviour
             if (dir != Vector3.zero)
             {
                 //Face the object
-                Quaternion rotation = Quaternion.LookRotation(dir, Vector3.up);
-                transform.rotation = rotation;
+                transform.rotation = Quaternion.LookRotation(dir, Vector3.up);
 
             }
 
